@@ -205,9 +205,9 @@ namespace SmartStreamTest
                     // turns it off.
                     m_bFastMapRequestTemplate = (tLine.Substring(15) == "on");
                 }
-                else if ((tLine.Length > 15) && (tLine.ToLower().Substring(0, 15) == "locrmapsdomain="))
+                else if ((tLine.Length > 18) && (tLine.ToLower().Substring(0, 18) == "mellazomapsdomain="))
                 {
-                    m_tMellazoMapsDomainTemplate = tLine.Substring(15);
+                    m_tMellazoMapsDomainTemplate = tLine.Substring(18);
                 }
                 else if ((tLine.Length > 17) && (tLine.ToLower().Substring(0, 17) == "mapconfiguration="))
                 {
@@ -588,7 +588,8 @@ namespace SmartStreamTest
             }
 			m_tErrorStreamWriter = new StreamWriter(m_tErrorFileName);
 
-			ReadTemplate();
+			tErrorString = ReadTemplate();
+			if (tErrorString.Length > 0) { m_tErrorStreamWriter.Write(tErrorString); m_tErrorStreamWriter.Close(); return 1; }
 
 			// The semaphore is opened here. Thread slots become available only from this point on.
 			m_tMapRequestSemaphore.Release(m_bFastMapRequestTemplate ? m_iMaxConcurrentMapRequests : 1);
@@ -609,7 +610,7 @@ namespace SmartStreamTest
                 if (tHeaderFields.Length == 0)  // read header with field names
                 {
                     tHeaderFields = tInputFields;
-                    m_tFieldTranslationList = new int[tHeaderFields.Length];  // find out how template fields match to file fields
+                    m_tFieldTranslationList = new int[m_tTemplateFields.Length];  // find out how template fields match to file fields
                     // Each template field name must match a header column exactly; the comparison
                     // is case-sensitive.
                     for (int tTemplateFieldIndex = 0; tTemplateFieldIndex < m_tTemplateFields.Length; tTemplateFieldIndex++)
