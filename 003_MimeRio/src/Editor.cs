@@ -36,7 +36,7 @@ namespace MimeRio
             //Hide the debug panel
             tabMain.TabPages.Remove(tabDebug);
 
-			// The file is loaded before addEvents hooks cboCampaigns.TextChanged, so loading does
+			// The file is loaded before addEvents hooks cboCampaigns.SelectedIndexChanged, so loading does
 			// not trigger a web-service call for lists.
 			if(fileExists()) {
 				loadFile();
@@ -78,7 +78,8 @@ namespace MimeRio
 				}
 			}
 
-			cboCampaigns.TextChanged += new EventHandler(cboCampaigns_TextChanged);
+			// A DropDownList combo raises no TextChanged under Mono; its selection change is the same event.
+			cboCampaigns.SelectedIndexChanged += new EventHandler(cboCampaigns_TextChanged);
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
@@ -181,6 +182,8 @@ namespace MimeRio
 				bool ret = false;
 				try {
 					String sTest = File.GetAccessControl(mParamLocation).AccessRightType.IsPublic.ToString();
+					ret = File.Exists(mParamLocation);
+				} catch (PlatformNotSupportedException) {
 					ret = File.Exists(mParamLocation);
 				} catch (Exception) {
 					ret = false;
@@ -521,15 +524,14 @@ namespace MimeRio
 				cboCampaigns.Items.Clear();
 				cboCampaigns.Text = "";
 
-				MimeRio.RALDADEXService.RALDADEXServiceService ws = new MimeRio.RALDADEXService.RALDADEXServiceService();
-				ws.Url = "http://"+txtMFURL.Text+"/services/RALDADEX";
+				MFProxyCheck.RALDADEX.RALDADEXServiceClient ws = new MFProxyCheck.RALDADEX.RALDADEXServiceClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress("http://"+txtMFURL.Text+"/services/RALDADEX"));
 				
-				MimeRio.RALDADEXService.Campaigns ret = ws.getCampaigns(txtMFKey.Text);
+				MFProxyCheck.RALDADEX.Campaigns ret = ws.getCampaigns(txtMFKey.Text);
                 
 
 				// Only error 1002 is treated as a failure. Any other code lists the returned data.
 				if (ret.errorID != 1002) {
-					foreach (MimeRio.RALDADEXService.CampaignItem c in ret.data) {
+					foreach (MFProxyCheck.RALDADEX.CampaignItem c in ret.data) {
 						cboCampaigns.Items.Add("(" + c.campaignID + ") " + c.campaignName);
 						// The campaign saved in the file is reselected while the list fills.
 						// Without a match, the first item is used below.
@@ -559,14 +561,13 @@ namespace MimeRio
                 // An empty campaign combo gives id 0, which is then sent to getLists.
                 int campaignID = parseCampaignID(cboCampaigns.Text);
 
-				MimeRio.RALDADEXService.RALDADEXServiceService campaignService = new MimeRio.RALDADEXService.RALDADEXServiceService();
+				MFProxyCheck.RALDADEX.RALDADEXServiceClient campaignService = new MFProxyCheck.RALDADEX.RALDADEXServiceClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress("http://" + txtMFURL.Text + "/services/RALDADEX"));
 				Uri myUri = new Uri("http://" + txtMFURL.Text + "/services/RALDADEX");
-				campaignService.Url = "http://" + txtMFURL.Text + "/services/RALDADEX";
 
-				MimeRio.RALDADEXService.CampaignLists ret = campaignService.getLists(txtMFKey.Text.Trim(), int.Parse(campaignID.ToString()));
+				MFProxyCheck.RALDADEX.CampaignLists ret = campaignService.getLists(txtMFKey.Text.Trim(), int.Parse(campaignID.ToString()));
 				if (ret.errorID != 1002) {
 					if (ret.data != null) {
-						foreach (MimeRio.RALDADEXService.CampaignListItem l in ret.data) {
+						foreach (MFProxyCheck.RALDADEX.CampaignListItem l in ret.data) {
 							cboLists.Items.Add(l.listName);
 						}
 					} else {
