@@ -26,6 +26,16 @@ namespace MimeRio
 		public string mParamLocation = null;
 		public bool onLoadFile = false;
 
+		/// <summary>
+		/// Under Mono a web-service call made on the UI thread can wait forever when its reply is
+		/// posted to the Windows Forms synchronization context. The editor posts nothing itself, so
+		/// no such context is installed.
+		/// </summary>
+		static Editor()
+		{
+			WindowsFormsSynchronizationContext.AutoInstall = false;
+		}
+
 		public Editor(string _paramLocation)
 		{
 
