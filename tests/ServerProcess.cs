@@ -26,7 +26,7 @@ namespace Tests
             m_tProcess = ProcessRunner.Start(exeName, AppDomain.CurrentDomain.BaseDirectory, Port + " " + arguments, System.IO.Path.GetTempPath());
             m_tProcess.OutputDataReceived += (sender, e) => { if (e.Data != null) { lock (m_tLines) { m_tLines.Add(e.Data); } tReady.Set(); } };
             m_tProcess.BeginOutputReadLine();
-            if (!tReady.WaitOne(30000)) { Dispose(); throw new TimeoutException(exeName + " did not start: " + m_tProcess.StandardError.ReadToEnd()); }
+            if (!tReady.WaitOne(30000)) { Dispose(); throw new TimeoutException(exeName + " did not start"); }
         }
 
         public string Output
