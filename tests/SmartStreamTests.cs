@@ -2,7 +2,11 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Tests
@@ -130,6 +134,54 @@ namespace Tests
             Assert.Equal(1, Run(tMismatchFolder, Template("address", "StartAddress=#1\n"), "street\nMain St 1\n", "a.jpg\n"));
             Assert.Equal("Error: field names in template file and input data file mismatch!", File.ReadAllText(Path.Combine(tMismatchFolder, "errors.log")).Trim());
             Assert.False(File.Exists(Path.Combine(tMismatchFolder, "a.jpg")));
+        }
+
+        [Fact]
+        public void S5_AnImageBrokenOffMidwayIsLoggedAndTheDefaultImageTakesItsPlace()
+        {
+            // A server that gives a key, then answers each map with ten of the bytes it announced and resets the connection.
+            TcpListener tListener = new TcpListener(IPAddress.Loopback, 0);
+            tListener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient tClient = tListener.AcceptTcpClient())
+                        {
+                            NetworkStream tStream = tClient.GetStream();
+                            StreamReader tReader = new StreamReader(tStream, Encoding.ASCII);
+                            string tRequest = tReader.ReadLine();
+                            while (tReader.ReadLine().Length > 0) { }
+                            string tBody = tRequest.Contains("get_auth_key") ? Guid.NewGuid().ToString("N") : "0123456789";
+                            int tLength = tRequest.Contains("get_auth_key") ? tBody.Length : 100000;
+                            byte[] tAnswer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + tLength + "\r\nConnection: close\r\n\r\n" + tBody);
+                            tStream.Write(tAnswer, 0, tAnswer.Length);
+                            Thread.Sleep(300);
+                            tClient.Client.LingerState = new LingerOption(true, 0);
+                            tClient.Client.Close();
+                        }
+                    }
+                }
+                catch (SocketException) { }
+            }) { IsBackground = true }.Start();
+
+            string tFolder = ProcessRunner.NewFolder();
+            File.WriteAllText(Path.Combine(tFolder, "default.jpg"), "default image");
+            string tTemplate = Template("address", "StartAddress=#1\nDefaultImageOnError=default.jpg\n")
+                .Replace(":" + m_tServer.Port + "/", ":" + ((IPEndPoint)tListener.LocalEndpoint).Port + "/");
+            try
+            {
+                Assert.Equal(0, Run(tFolder, tTemplate, "street\tcity\nMain St 1\tBerlin\n", "a.jpg\n", "-preview=false"));
+            }
+            finally
+            {
+                tListener.Stop();
+            }
+            Assert.StartsWith("Error creating 'a.jpg': ", File.ReadAllText(Path.Combine(tFolder, "errors.log")));
+            Assert.EndsWith("(address_1=Main St 1)!", File.ReadAllText(Path.Combine(tFolder, "errors.log")).Trim());
+            Assert.Equal("default image", File.ReadAllText(Path.Combine(tFolder, "a.jpg")));
         }
 
         [Fact]

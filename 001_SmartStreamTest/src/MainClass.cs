@@ -57,6 +57,7 @@ namespace SmartStreamTest
         private static int m_iRequestTimeoutTemplate = -1;
         private static int m_iCacheSize = 100;
         private static string m_tCacheLock = "";
+        private static object m_tTokenLock = new object();
 
         private static string[] m_tTemplateFields = new string[0];
         private static int[] m_tFieldTranslationList = new int[0];
@@ -234,6 +235,7 @@ namespace SmartStreamTest
                     Int32.TryParse(tLine.Substring(10), out m_iCacheSize);
                 }
             }
+            tStreamReader.Close();
 
             string tError = "";
             if (m_tUserName.Length == 0) { tError += "Error: missing user name in template file (use 'UserName=<string>')!\n"; }
@@ -294,18 +296,21 @@ namespace SmartStreamTest
             // depending on FastMapRequest, so this call caps how many requests run at once.
             m_tMapRequestSemaphore.WaitOne();  // don't make more than elements in list simultaneous requests
 
-			lock (m_tToken)
+			string tKey, tToken;
+			lock (m_tTokenLock)
 			{
 				// A token older than four minutes is renewed before the request.
 				TimeSpan tTimeSpan = DateTime.Now.Subtract(m_tLastTokenCreationDateTime);
 				// Renewal is done under a lock, so concurrent threads do not all request a new key
 				// at the same moment.
 				if (tTimeSpan.TotalMinutes > 4.0) { CreateAuthorizationKey(); }  // token expires after 5 minuts
+				tKey = m_tKey;
+				tToken = m_tToken;
 			}
 
 			// The real key and token go only into the request. The debug line below prints the
 			// same URL with both of them masked.
-			string tRequestString = m_tMellazoMapsDomainTemplate + "?username=" + HttpUtility.UrlEncode(m_tUserName) + "&key=" + m_tKey + "&token=" + m_tToken + tParameters;
+			string tRequestString = m_tMellazoMapsDomainTemplate + "?username=" + HttpUtility.UrlEncode(m_tUserName) + "&key=" + tKey + "&token=" + tToken + tParameters;
             if (m_bDebug) { Console.WriteLine(m_tMellazoMapsDomainTemplate + "?username=" + HttpUtility.UrlEncode(m_tUserName) + "&key=***&token=***" + tParameters); }
             HttpWebRequest tHttpWebRequest = (HttpWebRequest)HttpWebRequest.Create(tRequestString);
 			// Redirects are not followed, so any redirect response is handled by the non-success
@@ -321,18 +326,18 @@ namespace SmartStreamTest
 				// image file is written.
 				if (tHttpWebResponse.ContentLength > 0)
 				{
-					Stream tStream = tHttpWebResponse.GetResponseStream();
-					FileStream tFileStream = new FileStream(tMapFileName, FileMode.Create);
-					// The image is streamed to disk in blocks of 100 KB instead of being loaded
-					// into memory all at once.
-					byte[] tBuffer = new byte[102400];
-					int tRead;
-					while ((tRead = tStream.Read(tBuffer, 0, tBuffer.Length)) > 0)
+					using (Stream tStream = tHttpWebResponse.GetResponseStream())
+					using (FileStream tFileStream = new FileStream(tMapFileName, FileMode.Create))
 					{
-						tFileStream.Write(tBuffer, 0, tRead);
+						// The image is streamed to disk in blocks of 100 KB instead of being loaded
+						// into memory all at once.
+						byte[] tBuffer = new byte[102400];
+						int tRead;
+						while ((tRead = tStream.Read(tBuffer, 0, tBuffer.Length)) > 0)
+						{
+							tFileStream.Write(tBuffer, 0, tRead);
+						}
 					}
-					tFileStream.Close();
-					tStream.Close();
 				}
 				else
 				{
@@ -349,6 +354,8 @@ namespace SmartStreamTest
                 {
                     StreamReader tStreamReader = new StreamReader(tWebException.Response.GetResponseStream());
                     tWebMessage = tStreamReader.ReadToEnd();
+                    tStreamReader.Close();
+                    tWebException.Response.Close();
 
                     // Server error bodies that contain "address not found" are shortened to just
                     // that phrase for the log.
@@ -536,7 +543,7 @@ namespace SmartStreamTest
                 tHttpWebResponse.Close();
                 // Any key that is not exactly 32 characters long is rejected before a token is
                 // built.
-                if (m_tKey.Length != 32) { m_tErrorStreamWriter.WriteLine("Authorization failed: cannot obtain key from server! Please check mellazoMaps domain name in template file."); return 1; }
+                if (m_tKey.Length != 32) { lock (m_tErrorStreamWriter) { m_tErrorStreamWriter.WriteLine("Authorization failed: cannot obtain key from server! Please check mellazoMaps domain name in template file."); } return 1; }
 
                 // create md5 hash of password
                 byte[] tPassword = Encoding.ASCII.GetBytes(m_tPassword);
@@ -561,12 +568,12 @@ namespace SmartStreamTest
             }
             catch (WebException tWebException)
             {
-                m_tErrorStreamWriter.WriteLine("Authorization failed ({0})!", tWebException.Message);
+                lock (m_tErrorStreamWriter) { m_tErrorStreamWriter.WriteLine("Authorization failed ({0})!", tWebException.Message); }
                 return 1;
             }
             catch (Exception tException)
             {
-                m_tErrorStreamWriter.WriteLine("Authorization failed ({0})!", tException.Message);
+                lock (m_tErrorStreamWriter) { m_tErrorStreamWriter.WriteLine("Authorization failed ({0})!", tException.Message); }
                 return 1;
             }
 
