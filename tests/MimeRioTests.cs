@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -12,10 +13,10 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The editor as Program creates it, on parameter files written here; no test takes a path that shows a message box.</summary>
+    /// <summary>The editor as Program creates it, on parameter files written here; a dialog it opens is closed by CloseDialogs.</summary>
     public class MimeRioTests : IDisposable
     {
-        private const string Sample = "apiKey=demo-key\r\napiURL=127.0.0.1:1\r\nusePURL=true\r\ncampaignID=102\r\nlistName=March\r\ndomain=purl.example\r\n" +
+        private const string Sample = "apiKey=demo-key==\r\napiURL=127.0.0.1:1\r\nusePURL=true\r\ncampaignID=102\r\nlistName=March\r\ndomain=purl.example\r\n" +
             "PURLFontName=Arial\r\nPURLFontSize=12\r\nPURLFontColorC=0\r\nPURLFontColorM=100\r\nPURLFontColorY=100\r\nPURLFontColorK=0\r\n" +
             "onlinePreview=true\r\nonlineProd=false\r\nusePassword=false\r\nfieldList=firstName,lastName,city\r\nuseBarcode=True\r\nCodeSize=72\r\nCodeColorK=100\r\n";
         private readonly string m_tFile;
@@ -41,6 +42,26 @@ namespace Tests
         private void Call(string name, params object[] arguments)
         {
             typeof(Editor).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_tEditor, arguments);
+        }
+
+        /// <summary>Runs the action while a timer closes each dialog that it opens; gives the dialogs' captions.</summary>
+        private static List<string> CloseDialogs(Action tAction)
+        {
+            var tCaptions = new List<string>();
+            using (var tTimer = new Timer { Interval = 100 })
+            {
+                tTimer.Tick += (sender, e) =>
+                {
+                    foreach (Form tForm in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        tCaptions.Add(tForm.Text);
+                        tForm.Close();
+                    }
+                };
+                tTimer.Start();
+                tAction();
+            }
+            return tCaptions;
         }
 
         [Fact]
@@ -73,6 +94,42 @@ namespace Tests
         }
 
         [Fact]
+        public void M2_AFileWithARepeatedKeyIsReportedAndOpensEmpty()
+        {
+            string tFile = Path.Combine(Path.GetDirectoryName(m_tFile), "repeated.txt");
+            File.WriteAllText(tFile, "apiKey=a\r\napiURL=127.0.0.1:1\r\napiKey=b\r\n");
+            Editor tEditor = null;
+            List<string> tCaptions = CloseDialogs(() => tEditor = new Editor(tFile));
+            Assert.Contains("PURL Generator", tCaptions);
+            Assert.Equal(tFile + " - PURL Generator Settings 1.09", tEditor.Text);
+            tEditor.Dispose();
+        }
+
+        [Fact]
+        public void M5_SaveWritesTheCsvBesideAFileOfAnyNameAndCase()
+        {
+            string tFile = Path.Combine(Path.GetDirectoryName(m_tFile), "Jobs", "params.ini");
+            Directory.CreateDirectory(Path.GetDirectoryName(tFile));
+            File.WriteAllText(tFile, Sample);
+            using (Editor tEditor = new Editor(tFile))
+            {
+                Assert.Equal(new[] { "PURLGenerator" }, CloseDialogs(() => typeof(Editor).GetMethod("btnSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tEditor, new object[] { null, EventArgs.Empty })));
+            }
+            Assert.StartsWith("apiKey=demo-key==\r\n", File.ReadAllText(tFile));
+            Assert.Equal("firstName,lastName,city", File.ReadAllText(Path.ChangeExtension(tFile, ".csv")));
+        }
+
+        [Fact]
+        public void M6_ColourPickerOnEmptyBoxesOpensAtZero()
+        {
+            using (Editor tEditor = new Editor(Path.Combine(Path.GetDirectoryName(m_tFile), "new.txt")))
+            {
+                Assert.Equal("", ((TextBox)typeof(Editor).GetField("txtPURLFontC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tEditor)).Text);
+                Assert.Equal(new[] { "Color Picker" }, CloseDialogs(() => typeof(Editor).GetMethod("btnFontColorPicker_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tEditor, new object[] { null, EventArgs.Empty })));
+            }
+        }
+
+        [Fact]
         public void IsFormValid_BarcodeAndPasswordBoxesAreCheckedOnlyWhenTicked()
         {
             Control<CheckBox>("chkUseBarcode").Checked = false;
@@ -97,24 +154,31 @@ namespace Tests
         public void M3_RefreshListsTheCampaignsThenTheChosenCampaignsLists()
         {
             string tFolder = Path.GetDirectoryName(m_tFile);
-            File.WriteAllText(Path.Combine(tFolder, "seed.tsv"), "demo-key\t101\tSpring mailing\ndemo-key\t102\tAutumn mailing\n");
+            File.WriteAllText(Path.Combine(tFolder, "seed.tsv"), "demo-key==\t101\tSpring mailing\ndemo-key==\t102\tAutumn mailing\ndemo-key==\t103\tWinter mailing\n");
             File.WriteAllText(Path.Combine(tFolder, "prospects.csv"), "firstName\nAnna\n");
             using (ServerProcess tServer = new ServerProcess("RALDADEXServer.exe", "\"" + Path.Combine(tFolder, "seed.tsv") + "\""))
             {
                 var tClient = new RALDADEXServiceClient(new BasicHttpBinding(), new EndpointAddress("http://127.0.0.1:" + tServer.Port + "/services/RALDADEX"));
-                Assert.Equal(0, tClient.insertProspects("demo-key", 101, "April", Path.Combine(tFolder, "prospects.csv"), null, "csv", "").errorID);
+                foreach (var tList in new[] { Tuple.Create(101, "April"), Tuple.Create(102, "Other"), Tuple.Create(102, "March") })
+                {
+                    Assert.Equal(0, tClient.insertProspects("demo-key==", tList.Item1, tList.Item2, Path.Combine(tFolder, "prospects.csv"), null, "csv", "").errorID);
+                }
 
                 Control<TextBox>("txtMFURL").Text = "127.0.0.1:" + tServer.Port;
-                Call("btnRefresh_Click", null, EventArgs.Empty);
+                Assert.Empty(CloseDialogs(() => Call("btnRefresh_Click", null, EventArgs.Empty)));
                 ComboBox tCampaigns = Control<ComboBox>("cboCampaigns");
                 ComboBox tLists = Control<ComboBox>("cboLists");
-                Assert.Equal(new[] { "(101) Spring mailing", "(102) Autumn mailing" }, tCampaigns.Items.Cast<string>());
+                Assert.Equal(new[] { "(101) Spring mailing", "(102) Autumn mailing", "(103) Winter mailing" }, tCampaigns.Items.Cast<string>());
                 Assert.Equal("(102) Autumn mailing", tCampaigns.Text);
-                Assert.Equal(new[] { "[New List]" }, tLists.Items.Cast<string>());
+                // The saved campaign's lists come with the saved list still chosen.
+                Assert.Equal(new[] { "Other", "March" }, tLists.Items.Cast<string>());
+                Assert.Equal("March", tLists.Text);
 
                 tCampaigns.SelectedIndex = 0;
                 Assert.Equal(new[] { "April" }, tLists.Items.Cast<string>());
                 Assert.Equal("April", tLists.Text);
+                tCampaigns.SelectedIndex = 2;
+                Assert.Equal(new[] { "[New List]" }, tLists.Items.Cast<string>());
             }
         }
 
@@ -172,6 +236,10 @@ namespace Tests
 
             m_tEditor.writeParametersFile("");
             Assert.Equal(m_tFile + " - PURL Generator Settings 1.09", m_tEditor.Text);
+
+            // A key pressed in the barcode's background colour box marks it as well.
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Control<TextBox>("txtBGCodeColorC"), new object[] { new KeyEventArgs(Keys.D5) });
+            Assert.Equal("* " + m_tFile + " - PURL Generator Settings 1.09", m_tEditor.Text);
         }
     }
 }

@@ -128,10 +128,9 @@ namespace MimeRio
             if (_filename == "")
                 _filename = mParamLocation;
 
-            // The whole path is lower-cased and ".txt" is swapped for ".csv". "C:\Jobs\Mail.TXT"
-            // becomes "c:\jobs\mail.csv", which Windows treats as the same folder. A name without
-            // ".txt" would overwrite the parameter file itself.
-            _filename = _filename.ToLower().Replace(".txt",".csv");
+            // The extension is swapped for ".csv" ("C:\Jobs\Mail.TXT" becomes "C:\Jobs\Mail.csv"),
+            // and a name without one gets it added, so the CSV never overwrites the parameter file.
+            _filename = Path.ChangeExtension(_filename, ".csv");
 
             String csv = txtFieldList.Text;
             writeFile(_filename,csv);
@@ -142,9 +141,10 @@ namespace MimeRio
 			if (isFormValid()) {
 				// The key=value file and the CSV are written from the same location, so the pair
 				// always stays side by side.
-				writeParametersFile("");
-                writeParametersCSV("");
-				MessageBox.Show("Save success",programName);
+				if (writeParametersFile("")) {
+                    writeParametersCSV("");
+					MessageBox.Show("Save success",programName);
+				}
 			}
 		}
 
@@ -154,9 +154,10 @@ namespace MimeRio
 				sfd1.Filter = "Text files (*.txt)|*.txt";
 				sfd1.ShowDialog();
 				if (sfd1.FileName.Length != 0) {
-					writeParametersFile(sfd1.FileName);
-                    writeParametersCSV(sfd1.FileName);
-					MessageBox.Show("Save as " + sfd1.FileName + " success",programName);
+					if (writeParametersFile(sfd1.FileName)) {
+                        writeParametersCSV(sfd1.FileName);
+						MessageBox.Show("Save as " + sfd1.FileName + " success",programName);
+					}
 				}
 			}
 		}
@@ -358,7 +359,7 @@ namespace MimeRio
         }
 
 		public bool isValidParameterFile(System.Collections.Hashtable _ht) {
-            return true;
+            return _ht != null;
 		}
 
 		#endregion
@@ -587,6 +588,9 @@ namespace MimeRio
 					}
 					if (cboLists.Items.Count > 0)
 						cboLists.SelectedIndex = 0;
+					// The saved campaign gets the saved list name back, as when the file was loaded.
+					if (campaignID == CAMPAIGN_ID)
+						setListName(LIST_NAME);
 				} else {
 					MessageBox.Show("There was an error communicating with the ObdaNor server.  Error: " + ret.errorDesc);	
 				}
@@ -612,9 +616,9 @@ namespace MimeRio
 					// An index greater than 0 skips lines with no '=' and lines that start with
 					// '=', so every key is non-empty.
 					if(lines[i].ToString().IndexOf("=")>0) {
-						// Splitting on every '=' keeps only the text between the first and second
-						// '='. A value that itself contains '=' is cut short.
-						string[] keyValue = lines[i].ToString().Trim().Split('=');
+						// Only the first '=' separates key and value, so a value may itself contain
+						// '=' (such as a key ending in "==").
+						string[] keyValue = lines[i].ToString().Trim().Split(new char[] { '=' }, 2);
 
 						// Keys are upper-cased, so loadFile must look them up in capitals whatever
 						// case the file used. For example "PURLFontName" is read back as
@@ -668,16 +672,18 @@ namespace MimeRio
 			} catch (Exception ){}
 		}
 
-		private void writeFile(string _filename, String _contents) {
+		private bool writeFile(string _filename, String _contents) {
 			try {
                 File.WriteAllText(_filename, _contents);
+                return true;
 			} catch(Exception ex) {
 				MessageBox.Show("Error!  Unable to write the parameters file.  Please check that you have permission to write to the location you have selected.", "Error!");
 				System.Console.Write(ex.ToString());
+				return false;
 			}
 		}
 
-		public void writeParametersFile(string _filename) {
+		public bool writeParametersFile(string _filename) {
 
 			string onlinePreview;
 			if (rbPreviewON.Checked)
@@ -774,11 +780,15 @@ namespace MimeRio
             paramFileContent += "BGCodeColorK=" + txtBGCodeColorK.Text + "\r\n";
 
 			// An empty name means save over the file the editor was opened with.
+			bool written;
 			if(_filename=="") {
-				writeFile(mParamLocation, paramFileContent);
+				written = writeFile(mParamLocation, paramFileContent);
 			} else {
-				writeFile(_filename, paramFileContent);
+				written = writeFile(_filename, paramFileContent);
 			}
+			// A failed write keeps the unsaved marker.
+			if (!written)
+				return false;
 
             string captn = this.FindForm().Text;
             // The unsaved marker is the "* " prefix added in setChangedFormCaption. Removing the
@@ -789,7 +799,7 @@ namespace MimeRio
                 this.FindForm().Text = captn;
             }
             
-
+            return true;
 		}
 
 		#endregion
@@ -974,9 +984,13 @@ namespace MimeRio
             // a 135 px source gives 134 + 12 = 146 px. The "- 1" trims the last row and column of
             // the source.
             Bitmap saveto = new Bitmap((src.Width - 1) + 4 * scale, (src.Height - 1) + 4 * scale);
-            Graphics g = Graphics.FromImage(saveto);
-            g.FillRectangle(new SolidBrush(bgColor), 0, 0, saveto.Width, saveto.Height);
-            g.DrawImage(src, new Point(2 * scale, 2 * scale));
+            using (Graphics g = Graphics.FromImage(saveto))
+            using (SolidBrush brush = new SolidBrush(bgColor))
+            {
+                g.FillRectangle(brush, 0, 0, saveto.Width, saveto.Height);
+                g.DrawImage(src, new Point(2 * scale, 2 * scale));
+            }
+            src.Dispose();
             return saveto;
         }
 
@@ -1060,16 +1074,16 @@ namespace MimeRio
 
                 adobe_color_picker_clone_part_1.AdobeColors.CMYK fgColor = new adobe_color_picker_clone_part_1.AdobeColors.CMYK();
                 // The preview divides the same whole-percentage boxes by 100, as colorPicker does.
-                fgColor.C = double.Parse(txtCodeColorC.Text) / 100;
-                fgColor.M = double.Parse(txtCodeColorM.Text) / 100;
-                fgColor.Y = double.Parse(txtCodeColorY.Text) / 100;
-                fgColor.K = double.Parse(txtCodeColorK.Text) / 100;
+                fgColor.C = getInt(txtCodeColorC.Text, 0) / 100.0;
+                fgColor.M = getInt(txtCodeColorM.Text, 0) / 100.0;
+                fgColor.Y = getInt(txtCodeColorY.Text, 0) / 100.0;
+                fgColor.K = getInt(txtCodeColorK.Text, 0) / 100.0;
 
                 adobe_color_picker_clone_part_1.AdobeColors.CMYK bgColor = new adobe_color_picker_clone_part_1.AdobeColors.CMYK();
-                bgColor.C = double.Parse(txtBGCodeColorC.Text) / 100;
-                bgColor.M = double.Parse(txtBGCodeColorM.Text) / 100;
-                bgColor.Y = double.Parse(txtBGCodeColorY.Text) / 100;
-                bgColor.K = double.Parse(txtBGCodeColorK.Text) / 100;
+                bgColor.C = getInt(txtBGCodeColorC.Text, 0) / 100.0;
+                bgColor.M = getInt(txtBGCodeColorM.Text, 0) / 100.0;
+                bgColor.Y = getInt(txtBGCodeColorY.Text, 0) / 100.0;
+                bgColor.K = getInt(txtBGCodeColorK.Text, 0) / 100.0;
 
                 Color newFgColor = CMYKToRGB(fgColor);
                 Color newBgColor = CMYKToRGB(bgColor);
@@ -1128,11 +1142,11 @@ namespace MimeRio
 
             adobe_color_picker_clone_part_1.AdobeColors.CMYK color = new adobe_color_picker_clone_part_1.AdobeColors.CMYK();
             // The boxes hold whole percentages, while the picker takes fractions. For example 55
-            // becomes 0.55.
-            color.C = double.Parse(C.Text) / 100;
-            color.M = double.Parse(M.Text) / 100;
-            color.Y = double.Parse(Y.Text) / 100;
-            color.K = double.Parse(K.Text) / 100;
+            // becomes 0.55; an empty or non-numeric box gives 0.
+            color.C = getInt(C.Text, 0) / 100.0;
+            color.M = getInt(M.Text, 0) / 100.0;
+            color.Y = getInt(Y.Text, 0) / 100.0;
+            color.K = getInt(K.Text, 0) / 100.0;
 
             adobe_color_picker_clone_part_1.frmColorPicker colorPicker = new adobe_color_picker_clone_part_1.frmColorPicker(color);
             if (colorPicker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -2584,6 +2598,7 @@ namespace MimeRio
             this.txtBGCodeColorK.Size = new System.Drawing.Size(24, 20);
             this.txtBGCodeColorK.TabIndex = 45;
             this.txtBGCodeColorK.Text = "0";
+            this.txtBGCodeColorK.KeyDown += new System.Windows.Forms.KeyEventHandler(this.form_KeyDown);
             // 
             // txtBGCodeColorY
             // 
@@ -2592,6 +2607,7 @@ namespace MimeRio
             this.txtBGCodeColorY.Size = new System.Drawing.Size(26, 20);
             this.txtBGCodeColorY.TabIndex = 44;
             this.txtBGCodeColorY.Text = "0";
+            this.txtBGCodeColorY.KeyDown += new System.Windows.Forms.KeyEventHandler(this.form_KeyDown);
             // 
             // txtBGCodeColorM
             // 
@@ -2600,6 +2616,7 @@ namespace MimeRio
             this.txtBGCodeColorM.Size = new System.Drawing.Size(25, 20);
             this.txtBGCodeColorM.TabIndex = 43;
             this.txtBGCodeColorM.Text = "0";
+            this.txtBGCodeColorM.KeyDown += new System.Windows.Forms.KeyEventHandler(this.form_KeyDown);
             // 
             // txtBGCodeColorC
             // 
@@ -2608,6 +2625,7 @@ namespace MimeRio
             this.txtBGCodeColorC.Size = new System.Drawing.Size(28, 20);
             this.txtBGCodeColorC.TabIndex = 42;
             this.txtBGCodeColorC.Text = "0";
+            this.txtBGCodeColorC.KeyDown += new System.Windows.Forms.KeyEventHandler(this.form_KeyDown);
             // 
             // btnBarcodeColorPicker
             // 
