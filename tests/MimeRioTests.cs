@@ -34,14 +34,19 @@ namespace Tests
             m_tEditor.Dispose();
         }
 
-        private T Control<T>(string name)
+        private T Control<T>(string name, Editor editor = null)
         {
-            return (T)typeof(Editor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_tEditor);
+            return (T)typeof(Editor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor ?? m_tEditor);
         }
 
         private void Call(string name, params object[] arguments)
         {
-            typeof(Editor).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_tEditor, arguments);
+            Call(m_tEditor, name, arguments);
+        }
+
+        private static void Call(Editor editor, string name, params object[] arguments)
+        {
+            typeof(Editor).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, arguments);
         }
 
         /// <summary>Runs the action while a timer closes each dialog that it opens; gives the dialogs' captions.</summary>
@@ -113,7 +118,7 @@ namespace Tests
             File.WriteAllText(tFile, Sample);
             using (Editor tEditor = new Editor(tFile))
             {
-                Assert.Equal(new[] { "PURLGenerator" }, CloseDialogs(() => typeof(Editor).GetMethod("btnSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tEditor, new object[] { null, EventArgs.Empty })));
+                Assert.Equal(new[] { "PURLGenerator" }, CloseDialogs(() => Call(tEditor, "btnSave_Click", null, EventArgs.Empty)));
             }
             Assert.StartsWith("apiKey=demo-key==\r\n", File.ReadAllText(tFile));
             Assert.Equal("firstName,lastName,city", File.ReadAllText(Path.ChangeExtension(tFile, ".csv")));
@@ -124,8 +129,8 @@ namespace Tests
         {
             using (Editor tEditor = new Editor(Path.Combine(Path.GetDirectoryName(m_tFile), "new.txt")))
             {
-                Assert.Equal("", ((TextBox)typeof(Editor).GetField("txtPURLFontC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tEditor)).Text);
-                Assert.Equal(new[] { "Color Picker" }, CloseDialogs(() => typeof(Editor).GetMethod("btnFontColorPicker_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tEditor, new object[] { null, EventArgs.Empty })));
+                Assert.Equal("", Control<TextBox>("txtPURLFontC", tEditor).Text);
+                Assert.Equal(new[] { "Color Picker" }, CloseDialogs(() => Call(tEditor, "btnFontColorPicker_Click", null, EventArgs.Empty)));
             }
         }
 
