@@ -66,8 +66,6 @@ namespace SmartStreamTest
         private static Semaphore m_tMapRequestSemaphore = new Semaphore(0, m_iMaxConcurrentMapRequests);
         private static List<Thread> m_tMapRequestThreadList = new List<Thread>();
 
-        private static Dictionary<string, int> _formatStringToEnumMap;
-
         private static string ReadArguments(string[] tArguments)
         {
             foreach (var item in tArguments)
@@ -274,8 +272,8 @@ namespace SmartStreamTest
 				"&width=" + tMapWidth + "&height=" + tMapHeight + ((!m_bPreview && !m_bProductionTestModeTemplate) ? "" : "&resize_width=" + tScaledMapWidth) + tMapRequestData;
 
             // calculate chache file name
-            string tCacheFileName = Path.GetTempPath();
-            string tTempFileName = tCacheFileName + "mellazoMap_";
+            string tCacheFolderName = Path.GetTempPath();
+            string tTempFileName = tCacheFolderName + "mellazoMap_";
             MD5CryptoServiceProvider tMD5CryptoServiceProvider = new MD5CryptoServiceProvider();
             byte[] tKeyHash = tMD5CryptoServiceProvider.ComputeHash(Encoding.ASCII.GetBytes(tParameters));
             for (int k = 0; k < tKeyHash.Length; k++)
@@ -381,7 +379,7 @@ namespace SmartStreamTest
 				{
 					File.Copy(tMapFileName, tTempFileName, true);
 					// ... and delete too much cached files
-					DirectoryInfo tDirectoryInfo = new DirectoryInfo(tCacheFileName);
+					DirectoryInfo tDirectoryInfo = new DirectoryInfo(tCacheFolderName);
 					FileInfo[] tFiles = tDirectoryInfo.GetFiles("mellazoMap_*.*");
 					// The oldest file by last write time is deleted, and the directory is listed
 					// again after each deletion, until no more than CacheSize files with this
@@ -457,44 +455,31 @@ namespace SmartStreamTest
 
 			string tMapRequestData = "";
 			string tMapRequestVariables = "";
-			// The mode table is built on first use. The mode name is compared case-sensitively.
-			if (_formatStringToEnumMap == null)
-				_formatStringToEnumMap = new Dictionary<string, int>(4)
-				{
-					{ "address", 0 },
-					{ "route", 1 },
-					{ "coordinates", 2 },
-					{ "manual", 3 },
-				};
-
-			int tValue;
-			if (_formatStringToEnumMap.TryGetValue(m_tMapCreationModeTemplate, out tValue))
+			// The mode name is compared case-sensitively.
+			switch (m_tMapCreationModeTemplate)
 			{
-				switch (tValue)
-				{
-					case 0: // address mode
-						tMapRequestData = "&address_1=" + HttpUtility.UrlEncode(tStartAddressTemplate) +
-							"&address_map_size_p=" + HttpUtility.UrlEncode(tAddressRangeTemplate) + "&icon_1=" + HttpUtility.UrlEncode(tStartIconTemplate) + "&obj_pos_1=" + HttpUtility.UrlEncode("N:icon_1;A:address_1");
-						tMapRequestVariables = "address_1=" + tStartAddressTemplate;
-						break;
+				case "address": // address mode
+					tMapRequestData = "&address_1=" + HttpUtility.UrlEncode(tStartAddressTemplate) +
+						"&address_map_size_p=" + HttpUtility.UrlEncode(tAddressRangeTemplate) + "&icon_1=" + HttpUtility.UrlEncode(tStartIconTemplate) + "&obj_pos_1=" + HttpUtility.UrlEncode("N:icon_1;A:address_1");
+					tMapRequestVariables = "address_1=" + tStartAddressTemplate;
+					break;
 
-					case 1: // route mode
-						tMapRequestData = "&address_1=" + HttpUtility.UrlEncode(tStartAddressTemplate) + "&address_2=" + HttpUtility.UrlEncode(tDestinationAddressTemplate) +
-							"&routing=" + HttpUtility.UrlEncode(tRoutingTemplate) + "&address_map_size_p=" + HttpUtility.UrlEncode(tAddressRangeTemplate) + "&icon_1=" + HttpUtility.UrlEncode(tStartIconTemplate) +
-							"&obj_pos_1=" + HttpUtility.UrlEncode("N:icon_1;A:address_1") + "&icon_2=" + HttpUtility.UrlEncode(tDestinationIconTemplate) + "&obj_pos_2=" + HttpUtility.UrlEncode("N:icon_2;A:address_2");
-						tMapRequestVariables = "address_1=" + tStartAddressTemplate + "&address_2=" + tDestinationAddressTemplate;
-						break;
+				case "route": // route mode
+					tMapRequestData = "&address_1=" + HttpUtility.UrlEncode(tStartAddressTemplate) + "&address_2=" + HttpUtility.UrlEncode(tDestinationAddressTemplate) +
+						"&routing=" + HttpUtility.UrlEncode(tRoutingTemplate) + "&address_map_size_p=" + HttpUtility.UrlEncode(tAddressRangeTemplate) + "&icon_1=" + HttpUtility.UrlEncode(tStartIconTemplate) +
+						"&obj_pos_1=" + HttpUtility.UrlEncode("N:icon_1;A:address_1") + "&icon_2=" + HttpUtility.UrlEncode(tDestinationIconTemplate) + "&obj_pos_2=" + HttpUtility.UrlEncode("N:icon_2;A:address_2");
+					tMapRequestVariables = "address_1=" + tStartAddressTemplate + "&address_2=" + tDestinationAddressTemplate;
+					break;
 
-					case 2: // coordinates mode
-						tMapRequestData = "&latitude_min=" + HttpUtility.UrlEncode(tLatitudeMinTemplate) + "&latitude_max=" + HttpUtility.UrlEncode(tLatitudeMaxTemplate) +
-							"&longitude_min=" + HttpUtility.UrlEncode(tLongitudeMinTemplate) + "&longitude_max=" + HttpUtility.UrlEncode(tLongitudeMaxTemplate);
-						tMapRequestVariables = tMapRequestData;
-						break;
+				case "coordinates": // coordinates mode
+					tMapRequestData = "&latitude_min=" + HttpUtility.UrlEncode(tLatitudeMinTemplate) + "&latitude_max=" + HttpUtility.UrlEncode(tLatitudeMaxTemplate) +
+						"&longitude_min=" + HttpUtility.UrlEncode(tLongitudeMinTemplate) + "&longitude_max=" + HttpUtility.UrlEncode(tLongitudeMaxTemplate);
+					tMapRequestVariables = tMapRequestData;
+					break;
 
-					// Manual mode sends only the extra URL parameters added below.
-					case 3: // manual definition mode
-						break;
-				}
+				// Manual mode sends only the extra URL parameters added below.
+				case "manual": // manual definition mode
+					break;
 			}
 
 			// finally add surplus parameters
@@ -531,7 +516,7 @@ namespace SmartStreamTest
         private static int CreateAuthorizationKey()
         {
             // receive key code from server
-            string tRequestString = String.Format(m_tMellazoMapsDomainTemplate + "?get_auth_key=true", new object[0]);
+            string tRequestString = m_tMellazoMapsDomainTemplate + "?get_auth_key=true";
             HttpWebRequest tHttpWebRequest = (HttpWebRequest)HttpWebRequest.Create(tRequestString);
             MD5CryptoServiceProvider tMD5CryptoServiceProvider = new MD5CryptoServiceProvider();
             try
@@ -628,11 +613,11 @@ namespace SmartStreamTest
                             if (m_tTemplateFields[tTemplateFieldIndex] == tInputFields[tInputFieldIndex]) { m_tFieldTranslationList[tTemplateFieldIndex] = tInputFieldIndex; break; }
                         }
                     }
-                    for (int tFieldTransaltionIndex = 0; tFieldTransaltionIndex < m_tFieldTranslationList.Length; tFieldTransaltionIndex++)
+                    for (int tFieldTranslationIndex = 0; tFieldTranslationIndex < m_tFieldTranslationList.Length; tFieldTranslationIndex++)
                     {
                         // A single template field without a matching column stops the whole run
                         // before any map is requested.
-                        if (m_tFieldTranslationList[tFieldTransaltionIndex] == -1) { m_tErrorStreamWriter.WriteLine("Error: field names in template file and input data file mismatch!\n"); m_tErrorStreamWriter.Close(); tInputStreamReader.Close(); tOutputStreamReader.Close(); return 1; }
+                        if (m_tFieldTranslationList[tFieldTranslationIndex] == -1) { m_tErrorStreamWriter.WriteLine("Error: field names in template file and input data file mismatch!\n"); m_tErrorStreamWriter.Close(); tInputStreamReader.Close(); tOutputStreamReader.Close(); return 1; }
                     }
                 }
                 else
