@@ -21,8 +21,8 @@ namespace MimeRio
         public static string programVersion = "1.09";
         public static string captionName = "PURL Generator Settings";
 		
-		private int CAMPAIGN_ID;
-		private string LIST_NAME;
+		private int mCampaignID;
+		private string mListName;
 		public string mParamLocation = null;
 		public bool onLoadFile = false;
 
@@ -52,7 +52,7 @@ namespace MimeRio
 				loadFile();
 				// The list combo is still empty at this point, so the saved list name is always
 				// added as a new item and selected.
-				setListName(LIST_NAME);
+				setListName(mListName);
 			}
 
 			addEvents();
@@ -111,9 +111,9 @@ namespace MimeRio
 				txtOnlineStatus.Refresh();
 				populateCampaignList();
 
-				// CAMPAIGN_ID is 0 when no campaign was loaded. In that case the first campaign is
+				// mCampaignID is 0 when no campaign was loaded. In that case the first campaign is
 				// selected.
-				if(cboCampaigns.Items.Count>0 && CAMPAIGN_ID==0) {
+				if(cboCampaigns.Items.Count>0 && mCampaignID==0) {
 					cboCampaigns.SelectedIndex = 0;
 				}
 
@@ -192,7 +192,7 @@ namespace MimeRio
 			} else {
 				bool ret = false;
 				try {
-					String sTest = File.GetAccessControl(mParamLocation).AccessRightType.IsPublic.ToString();
+					File.GetAccessControl(mParamLocation);
 					ret = File.Exists(mParamLocation);
 				} catch (PlatformNotSupportedException) {
 					ret = File.Exists(mParamLocation);
@@ -233,8 +233,7 @@ namespace MimeRio
 				// With the percentage flag set, the value must lie in 0..100 inclusive, the range
 				// used for CMYK inks.
 				if (flgPercentage) {
-					int val = int.Parse(txt.Text);
-					if (val>100 || val<0) {
+					if (outVar>100 || outVar<0) {
 						MessageBox.Show(errMesg, "Error");
 						txt.Focus();
 						return false;
@@ -374,8 +373,7 @@ namespace MimeRio
 				if (data==null || data.ToString()=="")
 					return defaultValue;
 				else {
-					int ret = Convert.ToInt32(data.ToString());
-					return ret;
+					return Convert.ToInt32(data.ToString());
 				}
 			} catch(Exception ) {
 				return defaultValue;
@@ -413,8 +411,8 @@ namespace MimeRio
 			if(isValidParameterFile(ht)) {
 				txtMFURL.Text = getString(ht["APIURL"],"");
 				txtMFKey.Text = getString(ht["APIKEY"],"");
-                CAMPAIGN_ID = getInt(ht["CAMPAIGNID"], 0);
-                LIST_NAME = getString(ht["LISTNAME"], "");
+                mCampaignID = getInt(ht["CAMPAIGNID"], 0);
+                mListName = getString(ht["LISTNAME"], "");
 
 				txtDomain.Text = getString(ht["DOMAIN"],"");
 
@@ -502,14 +500,11 @@ namespace MimeRio
 		/// the ")" is at index 3, so Substring(1, 2) gives "42". Blank text gives 0.
 		/// </summary>
 		private int parseCampaignID(string _campaign) {
-			int start = 0;
-			string CampaignTitle = _campaign;
-
-			if (CampaignTitle.Trim().Length == 0)
+			if (_campaign.Trim().Length == 0)
 				return 0;
 
-			start = CampaignTitle.IndexOf(")");
-            return int.Parse(CampaignTitle.Substring(1, start - 1));
+			int start = _campaign.IndexOf(")");
+            return int.Parse(_campaign.Substring(1, start - 1));
 		}
 
 
@@ -546,7 +541,7 @@ namespace MimeRio
 						cboCampaigns.Items.Add("(" + c.campaignID + ") " + c.campaignName);
 						// The campaign saved in the file is reselected while the list fills.
 						// Without a match, the first item is used below.
-						if(CAMPAIGN_ID==c.campaignID) {
+						if(mCampaignID==c.campaignID) {
 							cboCampaigns.SelectedIndex = cboCampaigns.Items.Count-1;
 						}
 					}
@@ -560,7 +555,7 @@ namespace MimeRio
 			} catch (Exception ex) {
                 MessageBox.Show("Critical error!  There was an error connecting to the Internet.  Please make sure you are online.");
                 MessageBox.Show(ex.StackTrace);
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 System.Console.Write(ex.ToString());
 			}
 		}
@@ -573,9 +568,8 @@ namespace MimeRio
                 int campaignID = parseCampaignID(cboCampaigns.Text);
 
 				MFProxyCheck.RALDADEX.RALDADEXServiceClient campaignService = new MFProxyCheck.RALDADEX.RALDADEXServiceClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress("http://" + txtMFURL.Text + "/services/RALDADEX"));
-				Uri myUri = new Uri("http://" + txtMFURL.Text + "/services/RALDADEX");
 
-				MFProxyCheck.RALDADEX.CampaignLists ret = campaignService.getLists(txtMFKey.Text.Trim(), int.Parse(campaignID.ToString()));
+				MFProxyCheck.RALDADEX.CampaignLists ret = campaignService.getLists(txtMFKey.Text.Trim(), campaignID);
 				if (ret.errorID != 1002) {
 					if (ret.data != null) {
 						foreach (MFProxyCheck.RALDADEX.CampaignListItem l in ret.data) {
@@ -589,8 +583,8 @@ namespace MimeRio
 					if (cboLists.Items.Count > 0)
 						cboLists.SelectedIndex = 0;
 					// The saved campaign gets the saved list name back, as when the file was loaded.
-					if (campaignID == CAMPAIGN_ID)
-						setListName(LIST_NAME);
+					if (campaignID == mCampaignID)
+						setListName(mListName);
 				} else {
 					MessageBox.Show("There was an error communicating with the ObdaNor server.  Error: " + ret.errorDesc);	
 				}
@@ -615,10 +609,10 @@ namespace MimeRio
 				for(int i=0;i<lines.Length;i++) {
 					// An index greater than 0 skips lines with no '=' and lines that start with
 					// '=', so every key is non-empty.
-					if(lines[i].ToString().IndexOf("=")>0) {
+					if(lines[i].IndexOf("=")>0) {
 						// Only the first '=' separates key and value, so a value may itself contain
 						// '=' (such as a key ending in "==").
-						string[] keyValue = lines[i].ToString().Trim().Split(new char[] { '=' }, 2);
+						string[] keyValue = lines[i].Trim().Split(new char[] { '=' }, 2);
 
 						// Keys are upper-cased, so loadFile must look them up in capitals whatever
 						// case the file used. For example "PURLFontName" is read back as
@@ -729,7 +723,7 @@ namespace MimeRio
 			// Before any refresh the campaign combo is empty. The id loaded from the file is then
 			// written back unchanged.
 			if(cboCampaigns.Text=="")
-				_strCampaignID = CAMPAIGN_ID.ToString();
+				_strCampaignID = mCampaignID.ToString();
 			else
 				_strCampaignID = parseCampaignID(cboCampaigns.Text).ToString();
 
@@ -841,9 +835,7 @@ namespace MimeRio
             Fields f = new Fields();
             f.init(txtFieldList.Text);
             f.ShowDialog();
-            String result = f.getFieldList();
-
-            txtFieldList.Text = result;
+            txtFieldList.Text = f.getFieldList();
 
             setChangedFormCaption();
         }
@@ -996,8 +988,6 @@ namespace MimeRio
 
         public static string CMYKToPostScriptString(adobe_color_picker_clone_part_1.AdobeColors.CMYK color)
         {
-            string ret;
-
             // Each channel in the range 0..1 is scaled to 0..255 and truncated, then written as
             // two hex digits in C, M, Y, K order. For example 0.5 becomes 127, written "7F", and
             // 1.0 becomes 255, written "FF". Values outside 0..1 would not fit in two digits.
@@ -1007,10 +997,7 @@ namespace MimeRio
             int k = (int)(color.K * 255);
 
 
-            ret = c.ToString("X2") + m.ToString("X2") + y.ToString("X2") + k.ToString("X2"); 
-
-
-            return ret;
+            return c.ToString("X2") + m.ToString("X2") + y.ToString("X2") + k.ToString("X2");
         }
 
 
@@ -1195,14 +1182,14 @@ namespace MimeRio
 
         private void button4_Click(object sender, EventArgs e)
         {
-            string cashtag_regex = "121 1111 '";
-            cashtag_regex = cashtag_regex.Replace(" ", "");
-            cashtag_regex = cashtag_regex.Replace("'", "");
-            cashtag_regex = cashtag_regex.Replace(",", "");
-            cashtag_regex = cashtag_regex.Replace("!", "");
-            cashtag_regex = cashtag_regex.Replace("@", "");
+            string debugText = "121 1111 '";
+            debugText = debugText.Replace(" ", "");
+            debugText = debugText.Replace("'", "");
+            debugText = debugText.Replace(",", "");
+            debugText = debugText.Replace("!", "");
+            debugText = debugText.Replace("@", "");
             
-            MessageBox.Show(cashtag_regex);
+            MessageBox.Show(debugText);
         }
 
 		#region Windows Form Designer generated code

@@ -14,7 +14,7 @@ namespace MimeRio
             string paramLocation = "";
             if (args.Length > 0)
             {
-                paramLocation = args[0].Trim().ToString();
+                paramLocation = args[0].Trim();
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 // Only the first argument is used, trimmed of surrounding whitespace, so a
