@@ -70,7 +70,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M2_M5_LoadFillsTheFormAndSaveWritesTheKeysBackWithTheCsvBeside()
+        public void LoadFillsTheFormAndSaveWritesTheKeysBackWithTheCsvBeside()
         {
             Assert.Equal(m_tFile + " - PURL Generator Settings 1.09", m_tEditor.Text);
             Assert.Equal("127.0.0.1:1", Control<TextBox>("txtMFURL").Text);
@@ -99,7 +99,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M2_AFileWithARepeatedKeyIsReportedAndOpensEmpty()
+        public void AFileWithARepeatedKeyIsReportedAndOpensEmpty()
         {
             string tFile = Path.Combine(Path.GetDirectoryName(m_tFile), "repeated.txt");
             File.WriteAllText(tFile, "apiKey=a\r\napiURL=127.0.0.1:1\r\napiKey=b\r\n");
@@ -111,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M5_SaveWritesTheCsvBesideAFileOfAnyNameAndCase()
+        public void SaveWritesTheCsvBesideAFileOfAnyNameAndCase()
         {
             string tFile = Path.Combine(Path.GetDirectoryName(m_tFile), "Jobs", "params.ini");
             Directory.CreateDirectory(Path.GetDirectoryName(tFile));
@@ -125,7 +125,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M6_ColourPickerOnEmptyBoxesOpensAtZero()
+        public void ColourPickerOnEmptyBoxesOpensAtZero()
         {
             using (Editor tEditor = new Editor(Path.Combine(Path.GetDirectoryName(m_tFile), "new.txt")))
             {
@@ -156,7 +156,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M3_RefreshListsTheCampaignsThenTheChosenCampaignsLists()
+        public void RefreshListsTheCampaignsThenTheChosenCampaignsLists()
         {
             string tFolder = Path.GetDirectoryName(m_tFile);
             File.WriteAllText(Path.Combine(tFolder, "seed.tsv"), "demo-key==\t101\tSpring mailing\ndemo-key==\t102\tAutumn mailing\ndemo-key==\t103\tWinter mailing\n");
@@ -188,7 +188,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M4_FieldsDialogRoundTrip()
+        public void FieldsDialogRoundTrip()
         {
             Fields tFields = new Fields();
             tFields.init("firstName,lastName");
@@ -203,7 +203,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M7_BarcodeSizeAndErrorCorrectionSteps()
+        public void BarcodeSizeAndErrorCorrectionSteps()
         {
             Assert.Equal(new Size(146, 146), Editor.createBarcode(new string('a', 10), 3).Size);
             Assert.Equal(new Size(146, 146), Editor.createBarcode(new string('a', 153), 3).Size);
@@ -214,7 +214,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M7_PostScriptDataAndCmykToRgb()
+        public void PostScriptDataAndCmykToRgb()
         {
             var tBlack = new AdobeColors.CMYK { K = 1 };
             var tPaper = new AdobeColors.CMYK { C = 0.5 };
@@ -231,7 +231,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M8_TickingABoxEnablesItsFieldsAndMarksTheCaption()
+        public void TickingABoxEnablesItsFieldsAndMarksTheCaption()
         {
             CheckBox tUsePassword = Control<CheckBox>("chkUsePassword");
             Assert.False(Control<TextBox>("txtPassFontName").Enabled);

@@ -45,13 +45,13 @@ namespace Tests
         }
 
         [Fact]
-        public void R1_GetVersion()
+        public void GetVersionNamesTheStandIn()
         {
             Assert.Equal("RALDADEX stand-in 1.0", m_tClient.getVersion());
         }
 
         [Fact]
-        public void R2_CampaignsOfTheKeyAndTheirLists()
+        public void CampaignsOfTheKeyAndTheirLists()
         {
             Campaigns tCampaigns = m_tClient.getCampaigns(Key);
             Assert.Equal(0, tCampaigns.errorID);
@@ -67,7 +67,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R3_R4_InsertFromAFileThenGetWithAWhereClause()
+        public void InsertFromAFileThenGetWithAWhereClause()
         {
             int tListID = InsertMarch();
             Assert.Equal(new[] { "firstName=Anna city=Berlin", "firstName=Cara city=Berlin" }, Names("city = 'Berlin'"));
@@ -82,7 +82,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R5_CountUpdateAndDeleteInAList()
+        public void CountUpdateAndDeleteInAList()
         {
             int tListID = InsertMarch();
             Assert.Equal(2, m_tClient.getAffectedCount(Key, 101, tListID, "city = 'Berlin'").count);
@@ -98,7 +98,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R6_ExportCountAndTheExportedFile()
+        public void ExportCountAndTheExportedFile()
         {
             InsertMarch();
             Assert.Equal(2, m_tClient.getExportCount(Key, 101, "city = 'Berlin'").count);

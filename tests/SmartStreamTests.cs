@@ -44,7 +44,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S1_MissingArgumentsAreEachNamedInErrorsTxt()
+        public void MissingArgumentsAreEachNamedInErrorsTxt()
         {
             string tFolder = ProcessRunner.NewFolder();
             string tOutput;
@@ -62,7 +62,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S2_TemplateWithoutItsValuesIsRefusedBeforeAnyRequest()
+        public void TemplateWithoutItsValuesIsRefusedBeforeAnyRequest()
         {
             string tFolder = ProcessRunner.NewFolder();
             Assert.Equal(1, Run(tFolder, "MapCreationMode=address\n", "street\tcity\nMain St 1\tBerlin\n", "a.jpg\n"));
@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S3_EachModeAsksTheServerWithTheRecordsValuesAndWritesTheImage()
+        public void EachModeAsksTheServerWithTheRecordsValuesAndWritesTheImage()
         {
             var tModes = new[]
             {
@@ -103,7 +103,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S4_WrongPasswordGivesTheAuthorizationLine()
+        public void WrongPasswordGivesTheAuthorizationLine()
         {
             string tFolder = ProcessRunner.NewFolder();
             Assert.Equal(0, Run(tFolder, Template("address", "StartAddress=#1\n", "wrong"), "street\tcity\nMain St 1\tBerlin\n", "a.jpg\n"));
@@ -113,7 +113,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S5_RecordErrorsAreLoggedAndTheDefaultImageTakesTheFailedPlace()
+        public void RecordErrorsAreLoggedAndTheDefaultImageTakesTheFailedPlace()
         {
             string tFolder = ProcessRunner.NewFolder();
             File.WriteAllText(Path.Combine(tFolder, "default.jpg"), "default image");
@@ -137,7 +137,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S5_AnImageBrokenOffMidwayIsLoggedAndTheDefaultImageTakesItsPlace()
+        public void AnImageBrokenOffMidwayIsLoggedAndTheDefaultImageTakesItsPlace()
         {
             // A server that gives a key, then answers each map with ten of the bytes it announced and resets the connection.
             TcpListener tListener = new TcpListener(IPAddress.Loopback, 0);
@@ -185,7 +185,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S6_PreviewCacheServesWithoutTheServerAndKeepsCacheSizeFiles()
+        public void PreviewCacheServesWithoutTheServerAndKeepsCacheSizeFiles()
         {
             string tFolder = ProcessRunner.NewFolder();
             string tTemplate = Template("address", "StartAddress=#1\nCacheSize=1\n");
@@ -204,7 +204,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S7_DebugPrintsEachRequestWithKeyAndTokenMasked()
+        public void DebugPrintsEachRequestWithKeyAndTokenMasked()
         {
             string tFolder = ProcessRunner.NewFolder();
             Assert.Equal(0, Run(tFolder, Template("address", "StartAddress=#2\n"), "street\tcity\nMain St 1\tBerlin\n", "a.jpg\n", "-debug=true"));
