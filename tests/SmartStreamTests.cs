@@ -25,7 +25,7 @@ namespace Tests
 
         private string Template(string mode, string values, string password = "secret")
         {
-            return "UserName=demo\nPassword=" + password + "\nMellazoMapsDomain=http://127.0.0.1:" + m_tServer.Port + "/map\n" +
+            return "UserName=demo\nPassword=" + password + "\nLocrMapsDomain=http://127.0.0.1:" + m_tServer.Port + "/map\n" +
                 "MapCreationMode=" + mode + "\nFieldList=street,city\nPreviewDpi=150\nProductionDpi=300\nMapConfiguration=standard\n" + values;
         }
 
@@ -67,7 +67,7 @@ namespace Tests
             string tFolder = ProcessRunner.NewFolder();
             Assert.Equal(1, Run(tFolder, "MapCreationMode=address\n", "street\tcity\nMain St 1\tBerlin\n", "a.jpg\n"));
             string tErrors = File.ReadAllText(Path.Combine(tFolder, "errors.log"));
-            foreach (string tMissing in new[] { "'UserName=", "'Password=", "address or coordinates", "'FieldList=", "'PreviewDpi=", "'ProductionDpi=", "'MellazoMapsDomain=", "'MapConfiguration=" })
+            foreach (string tMissing in new[] { "'UserName=", "'Password=", "address or coordinates", "'FieldList=", "'PreviewDpi=", "'ProductionDpi=", "'LocrMapsDomain=", "'MapConfiguration=" })
             {
                 Assert.Contains(tMissing, tErrors);
             }

@@ -204,9 +204,9 @@ namespace SmartStreamTest
                     // turns it off.
                     m_bFastMapRequestTemplate = (tLine.Substring(15) == "on");
                 }
-                else if ((tLine.Length > 18) && (tLine.ToLower().Substring(0, 18) == "mellazomapsdomain="))
+                else if ((tLine.Length > 15) && (tLine.ToLower().Substring(0, 15) == "locrmapsdomain="))
                 {
-                    m_tMellazoMapsDomainTemplate = tLine.Substring(18);
+                    m_tMellazoMapsDomainTemplate = tLine.Substring(15);
                 }
                 else if ((tLine.Length > 17) && (tLine.ToLower().Substring(0, 17) == "mapconfiguration="))
                 {
@@ -245,7 +245,7 @@ namespace SmartStreamTest
             if (m_tTemplateFields.Length == 0) { tError += "Error: missing field list in template file (use 'FieldList=<string>')!\n"; }
             if (m_dPreviewDpiTemplate == 0.0) { tError += "Error: missing preview DPI in template file (use 'PreviewDpi=<value>')!\n"; }
             if (m_dProductionDpiTemplate == 0.0) { tError += "Error: missing production DPI in template file (use 'ProductionDpi=<value>')!\n"; }
-            if (m_tMellazoMapsDomainTemplate.Length == 0) { tError += "Error: missing mellazoMaps domain in template file (use 'MellazoMapsDomain=<string>')!\n"; }
+            if (m_tMellazoMapsDomainTemplate.Length == 0) { tError += "Error: missing mellazoMaps domain in template file (use 'LocrMapsDomain=<string>')!\n"; }
 			if (m_tMapConfigurationTemplate.Length == 0) { tError += "Error: missing map configuration in template file (use 'MapConfiguration=<string>')!\n"; }
 
             return tError;
